@@ -6,8 +6,8 @@ public class PlayerBase {
 	private int _hardCurrency=0;
 	private int _softCurrency=0;
 	
-	public int hardCurrency {get {return 898989;} set {_hardCurrency = value;} }
-	public int softCurrency {get {return 898989;} set {_softCurrency = value;} }
+	public int hardCurrency {get {return _hardCurrency;} set {_hardCurrency = value;} }
+	public int softCurrency {get {return _softCurrency;} set {_softCurrency = value;} }
 
 	public PlayerBase() {
 		if (_futureDoorway == null) {

@@ -1,5 +1,6 @@
 /*
- * Holds the arena login button and credential labels, and DoLogin has an empty body.
+ * Holds the arena login button and credential labels. DoLogin logs in with the labels' texts
+ * through the scene's SmartFox handler, which then joins the lobby.
  */
 using UnityEngine;
 using Multiplayer;
@@ -11,7 +12,7 @@ namespace Multiplayer{
 		public UILabel passwordLabel;
 		
 		public void DoLogin(){
-			
+			FindObjectOfType<SmartfoxHandlerWithLobby>().login(usernameLabel.text, passwordLabel.text);
 		}
 	}
 }

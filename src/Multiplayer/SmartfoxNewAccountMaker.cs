@@ -2,14 +2,8 @@ using UnityEngine;
 using System.Security.Cryptography;
 using System.Text;
 using System.Xml.Xsl;
-using Sfs2X;
-using Sfs2X.Core;
 using Sfs2X.Requests;
-using Sfs2X.Requests.Game;
-using Sfs2X.Entities;
 using Sfs2X.Entities.Data;
-using Sfs2X.Entities.Variables;
-using Sfs2X.Logging;
 
 namespace Multiplayer {
 	public class SmartfoxNewAccountMaker : SmartfoxHandlerWithLobby {
@@ -83,7 +77,7 @@ namespace Multiplayer {
 			PlayerMain.REF.multiplayerName = aUsername;
 			PlayerMain.REF.multiplayerPass = aPassword;
 			parameters.PutUtfString("username", aUsername);
-			parameters.PutUtfString("password", utils.Base64Compressor.GetMd5Hash(aPassword));
+			parameters.PutUtfString("password", MD5(aPassword));
 			parameters.PutUtfString("email", aEmail);
 
 			//disable account handler.

@@ -1,0 +1,6 @@
+namespace Audio {
+	public enum ESoundType {
+		Music,
+		SoundEffect
+	}
+}

@@ -1,0 +1,6 @@
+namespace Player {
+	public class PlayerWithMultiplayer : PlayerWithInventory {
+		public string multiplayerName;
+		public string multiplayerPass;
+	}
+}
