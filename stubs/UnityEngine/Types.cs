@@ -1,7 +1,7 @@
 /*
  * Stand-in for Unity's value types, Camera, Screen, audio, resources, waits and attributes. Nothing
  * is drawn or heard: a Camera only does the orthographic projection and an AudioSource only keeps
- * its state.
+ * its state, its volume held between 0 and 1 as in Unity.
  */
 using System;
 using System.IO;
@@ -67,11 +67,12 @@ namespace UnityEngine {
 
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
-		public float volume = 1f;
 		public bool playOnAwake;
 		public bool loop;
 		private bool _playing;
+		private float _volume = 1f;
 
+		public float volume { get { return _volume; } set { _volume = Math.Clamp(value, 0f, 1f); } }
 		public bool isPlaying { get { return _playing && clip != null; } }
 		public void Play() { _playing = true; }
 		public void Stop() { _playing = false; }
