@@ -164,13 +164,22 @@ public static class ExampleScene {
 
 	private static void showMembers(object aTarget, string aIndent) {
 		Console.WriteLine(aIndent + aTarget.GetType().Name);
+		foreach (string member in members(aTarget, true)) { Console.WriteLine(aIndent + "  " + member); }
+	}
+
+	/// "name = value" for each public field and property that isn't the engine's own; a value of
+	/// the game's own classes is shown by its members in turn, one level deep.
+	private static List<string> members(object aTarget, bool aDeep) {
+		List<string> shown = new List<string>();
 		foreach (MemberInfo member in aTarget.GetType().GetMembers(BindingFlags.Instance | BindingFlags.Public)) {
 			object value;
-			if (member.DeclaringType.IsAssignableFrom(typeof(MonoBehaviour))) { continue; }
+			if (member.DeclaringType.IsAssignableFrom(typeof(Component))) { continue; }
 			if (member is FieldInfo field) { value = field.GetValue(aTarget); }
 			else if (member is PropertyInfo property && property.CanRead && property.GetIndexParameters().Length == 0) { value = property.GetValue(aTarget); }
 			else { continue; }
-			Console.WriteLine(aIndent + "  " + member.Name + " = " + Convert.ToString(value, CultureInfo.InvariantCulture));
+			bool plain = value == null || value is string || value is UnityEngine.Object || value.GetType().IsValueType;
+			shown.Add(member.Name + " = " + (plain || !aDeep ? Convert.ToString(value, CultureInfo.InvariantCulture) : "{" + string.Join(", ", members(value, false)) + "}"));
 		}
+		return shown;
 	}
 }
