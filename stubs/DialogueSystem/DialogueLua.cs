@@ -61,12 +61,14 @@ namespace PixelCrushers.DialogueSystem {
 
 	//-------------------------------------------------------------------------
 	public static class PersistentDataManager {
-		public static string GetSaveData() { return JsonSerializer.Serialize(DialogueLua._tables, new JsonSerializerOptions { IncludeFields = true }); }
+		private static JsonSerializerOptions _options = new JsonSerializerOptions { IncludeFields = true };
+
+		public static string GetSaveData() { return JsonSerializer.Serialize(DialogueLua._tables, _options); }
 
 		/// Null or empty data empties the tables.
 		public static void ApplySaveData(string aData) {
 			DialogueLua._tables = string.IsNullOrEmpty(aData) ? new DialogueLua.Tables()
-				: JsonSerializer.Deserialize<DialogueLua.Tables>(aData, new JsonSerializerOptions { IncludeFields = true });
+				: JsonSerializer.Deserialize<DialogueLua.Tables>(aData, _options);
 		}
 	}
 }
