@@ -9,6 +9,11 @@ namespace Player {
 		public class OwnedMonster {
 			public int id;
 			public byte level;
+
+			public OwnedMonster(int aID, byte aLevel) {
+				id = aID;
+				level = aLevel;
+			}
 		}
 
 		private BetterList<OwnedMonster> _myMonsters;
@@ -20,10 +25,7 @@ namespace Player {
 
 		//---------------------------------------------------------------------
 		public void addMonster(int aMonsterID, byte aLevel) {
-			OwnedMonster monster = new OwnedMonster();
-			monster.id = aMonsterID;
-			monster.level = aLevel;
-			_myMonsters.Add(monster);
+			_myMonsters.Add(new OwnedMonster(aMonsterID, aLevel));
 			utils.SaveGameUtils.REF.SavePlayerData();
 		}
 
@@ -40,10 +42,7 @@ namespace Player {
 		public void monstersFromString(string aString) {
 			foreach (string monster in aString.Split(new char[]{','}, StringSplitOptions.RemoveEmptyEntries)) {
 				string[] attrs = monster.Split(':');
-				OwnedMonster owned = new OwnedMonster();
-				owned.id = int.Parse(attrs[0]);
-				owned.level = byte.Parse(attrs[1]);
-				_myMonsters.Add(owned);
+				_myMonsters.Add(new OwnedMonster(int.Parse(attrs[0]), byte.Parse(attrs[1])));
 			}
 		}
 

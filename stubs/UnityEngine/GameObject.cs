@@ -57,10 +57,8 @@ namespace UnityEngine {
 
 		//---------------------------------------------------------------------
 		public T GetComponent<T>() {
-			foreach (Component component in _components) {
-				if (!component._destroyed && component is T found) return found;
-			}
-			return default(T);
+			T[] found = GetComponents<T>();
+			return found.Length > 0 ? found[0] : default(T);
 		}
 
 		public T[] GetComponents<T>() {
