@@ -32,7 +32,7 @@ public class Jukebox : MonoBehaviour {
 	
 	/// <summary>
 	/// When music is on and nothing is playing, starts the remembered track again. When music is
-	/// off, stops and removes the current source.
+	/// off, stops and removes the current source and any source fading in.
 	/// </summary>
 	public void checkShouldPlay(){
 		if(utils.SaveGameUtils.REF.musicOn){
@@ -44,6 +44,7 @@ public class Jukebox : MonoBehaviour {
 				StopAllCoroutines();
 				currentlyPlaying.Stop();
 				Destroy(currentlyPlaying);
+				if(fadingIn != null){ fadingIn.Stop(); Destroy(fadingIn); }
 			}
 		}
 	}

@@ -56,7 +56,6 @@ public class QuestDebug : MonoBehaviour {
 		// field keeps the rewritten name.
 		questName = questName.Replace(" ", "_");
 		QuestLog.SetQuestEntryState(questName, questEntry, questEntryStatus);
-		updateMap = "Done! Refresh";
 	}
 	[ContextMenu ("SetMap")]
 	public void SetMap(){

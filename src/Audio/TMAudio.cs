@@ -24,7 +24,7 @@ public class TMAudio: MonoBehaviour {
 		}else{
 			// Plays only if Awake created a source, so a sound that was off at startup stays
 			// silent even after sounds are turned on.
-			if(utils.SaveGameUtils.REF.soundsOn && _audio != null){
+			if(utils.SaveGameUtils.REF != null && utils.SaveGameUtils.REF.soundsOn && _audio != null){
 				_audio.Play();
 			}
 		}

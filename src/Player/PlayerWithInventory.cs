@@ -98,7 +98,7 @@ namespace Player {
 				ITMItem item_to_add = ItemLibrary.REF.getItemFromName(names[i]);
 				if (item_to_add == null) {
 					Debug.LogError("Item " + names[i] + " Could not be found!");
-					return;
+					continue;
 				}
 				addToInventory(item_to_add);
 			}
