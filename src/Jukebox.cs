@@ -54,15 +54,15 @@ public class Jukebox : MonoBehaviour {
         get { if (currentlyPlaying != null && currentlyPlaying.isPlaying) return true; return false; }
     }
 
-    public void playTrack(string aAudioSource, float aTargetVolume)
+    public void playTrack(string aTrackName, float aTargetVolume)
     {
 		// A repeat request for the track already held is ignored. The name and volume are stored
 		// even while music is off, so checkShouldPlay can resume them later.
-		if(this.lastTrackPlayed == aAudioSource && currentlyPlaying != null){
+		if(this.lastTrackPlayed == aTrackName && currentlyPlaying != null){
 			return;
 		}
 		
-		this.lastTrackPlayed = aAudioSource;
+		this.lastTrackPlayed = aTrackName;
 		this.lastTargetVolume = aTargetVolume;
 		if(!utils.SaveGameUtils.REF.musicOn){
 			return;
@@ -70,7 +70,7 @@ public class Jukebox : MonoBehaviour {
 		StopAllCoroutines();
         
         AudioSource tSource = gameObject.AddComponent("AudioSource") as AudioSource;
-        tSource.clip = Resources.Load("Sounds/" + aAudioSource) as AudioClip;
+        tSource.clip = Resources.Load("Sounds/" + aTrackName) as AudioClip;
         tSource.Play(); 
         tSource.loop = true;
         targetVolume = aTargetVolume;
