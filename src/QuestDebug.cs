@@ -45,9 +45,9 @@ public class QuestDebug : MonoBehaviour {
 	
 	[ContextMenu ("AddMonster")]
 	public void AddMonster(){
-		PlayerMain.REF.addMonster((int)monsterID, (byte)monsterLevel);
+		PlayerMain.REF.addMonster(monsterID, monsterLevel);
 		// The level resets to 0 after each add, so it must be set again before the next one.
-		monsterLevel = (byte)0;
+		monsterLevel = 0;
 	}
 	
 	[ContextMenu ("SetQuestEntry")]
