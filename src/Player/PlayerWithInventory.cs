@@ -51,13 +51,12 @@ namespace Player {
 		//---------------------------------------------------------------------
 		//generate string of all items
 		public string itemsToString() {
-			string nitem_string = string.Empty;
+			string items_string = string.Empty;
 			for (int i=0; i < _myItems.size; i++) {
-				string item_string = _myItems[i].ItemAsString;
-				nitem_string += item_string;
-				if (i < _myItems.size-1) { nitem_string += ","; }	
+				items_string += _myItems[i].ItemAsString;
+				if (i < _myItems.size-1) { items_string += ","; }	
 			}
-			return utils.Base64Compressor.Base64Encode(nitem_string);
+			return utils.Base64Compressor.Base64Encode(items_string);
 		}
 
 		//---------------------------------------------------------------------

@@ -32,8 +32,7 @@ namespace PixelCrushers.DialogueSystem
     
         if (m != null)
             {
-                UITable r = m.GetComponent <UITable>();
-                targetTable = r;
+                targetTable = m.GetComponent <UITable>();
 
             }
         }
