@@ -86,90 +86,90 @@ namespace GoogleFu {
       /// ToString is called on each one.
       /// </summary>
       public string GetStringDataByIndex(int index){
-         string colName = string.Empty;
+         string colValue = string.Empty;
          switch(index){
          case 0:
-            colName = _id.ToString();
+            colValue = _id.ToString();
             break;
          case 1:
-            colName = _battlename.ToString();
+            colValue = _battlename.ToString();
             break;
          case 2:
-            colName = _monster.ToString();
+            colValue = _monster.ToString();
             break;
          case 3:
-            colName = _overridename.ToString();
+            colValue = _overridename.ToString();
             break;
          case 4:
-            colName = _level.ToString();
+            colValue = _level.ToString();
             break;
          case 5:
-            colName = _item.ToString();
+            colValue = _item.ToString();
             break;
          case 6:
-            colName = _overridemove1.ToString();
+            colValue = _overridemove1.ToString();
             break;
          case 7:
-            colName = _overridemove2.ToString();
+            colValue = _overridemove2.ToString();
             break;
          case 8:
-            colName = _overridemove3.ToString();
+            colValue = _overridemove3.ToString();
             break;
          case 9:
-            colName = _overridemove4.ToString();
+            colValue = _overridemove4.ToString();
             break;
          case 10:
-            colName = _treetendency.ToString();
+            colValue = _treetendency.ToString();
             break;
          default:
             break;
          }
-         return colName;
+         return colValue;
       }
       /// <summary>
       /// colID is lower-cased before matching, so "Level" and "LEVEL" both find the level. Names
       /// are the field names without the underscore, and an unknown name returns an empty string.
       /// </summary>
       public string GetStringData(string colID){
-         string colName = string.Empty;
+         string colValue = string.Empty;
          switch(colID.ToLower()){
          case "id":
-            colName = _id.ToString();
+            colValue = _id.ToString();
             break;
          case "battlename":
-            colName = _battlename.ToString();
+            colValue = _battlename.ToString();
             break;
          case "monster":
-            colName = _monster.ToString();
+            colValue = _monster.ToString();
             break;
          case "overridename":
-            colName = _overridename.ToString();
+            colValue = _overridename.ToString();
             break;
          case "level":
-            colName = _level.ToString();
+            colValue = _level.ToString();
             break;
          case "item":
-            colName = _item.ToString();
+            colValue = _item.ToString();
             break;
          case "overridemove1":
-            colName = _overridemove1.ToString();
+            colValue = _overridemove1.ToString();
             break;
          case "overridemove2":
-            colName = _overridemove2.ToString();
+            colValue = _overridemove2.ToString();
             break;
          case "overridemove3":
-            colName = _overridemove3.ToString();
+            colValue = _overridemove3.ToString();
             break;
          case "overridemove4":
-            colName = _overridemove4.ToString();
+            colValue = _overridemove4.ToString();
             break;
          case "treetendency":
-            colName = _treetendency.ToString();
+            colValue = _treetendency.ToString();
             break;
          default:
             break;
          }
-         return colName;
+         return colValue;
       }
       /// <summary>
       /// Produces "{name : value} " pieces in column order, each with a trailing space, for example

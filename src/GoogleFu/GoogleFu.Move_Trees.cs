@@ -46,42 +46,42 @@ namespace GoogleFu {
       /// an empty string.
       /// </summary>
       public string GetStringDataByIndex(int index){
-         string colName = string.Empty;
+         string colValue = string.Empty;
          switch(index){
          case 0:
-            colName = _id.ToString();
+            colValue = _id.ToString();
             break;
          case 1:
-            colName = _name.ToString();
+            colValue = _name.ToString();
             break;
          case 2:
-            colName = _displayname.ToString();
+            colValue = _displayname.ToString();
             break;
          default:
             break;
          }
-         return colName;
+         return colValue;
       }
       /// <summary>
       /// Matching is on the lower-cased name, so "ID" and "id" both reach the id. An unknown name
       /// returns an empty string, and colID must not be null.
       /// </summary>
       public string GetStringData(string colID){
-         string colName = string.Empty;
+         string colValue = string.Empty;
          switch(colID.ToLower()){
          case "id":
-            colName = _id.ToString();
+            colValue = _id.ToString();
             break;
          case "name":
-            colName = _name.ToString();
+            colValue = _name.ToString();
             break;
          case "displayname":
-            colName = _displayname.ToString();
+            colValue = _displayname.ToString();
             break;
          default:
             break;
          }
-         return colName;
+         return colValue;
       }
       /// <summary>
       /// Each column becomes "{name : value} " with a trailing space, so a row with id 5 starts
